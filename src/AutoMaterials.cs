@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class AutoMaterials : MonoBehaviour {
+
+    public Material red;
+    public Material green;
+
+	/// <summary>
+	/// Red while PickDropHandExcavator.picked is false and green while it is true. The material is
+	/// reapplied every physics step.
+	/// </summary>
+	void FixedUpdate () {
+
+        if(PickDropHandExcavator.picked)
+        {
+            gameObject.GetComponent<MeshRenderer>().material = green;
+        }
+        if(!PickDropHandExcavator.picked)
+        {
+            gameObject.GetComponent<MeshRenderer>().material = red;
+        }
+	
+	}
+}

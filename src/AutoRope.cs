@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections;
+
+public class AutoRope : MonoBehaviour {
+
+    public GameObject ropeHouse;
+    public GameObject shipAutoHouse;
+
+    /// <summary>
+    /// The island trigger shows the ship house at once and hides the rope house a second later. The
+    /// ship trigger swaps them back immediately.
+    /// </summary>
+    void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == "IslandAutoHouse")
+        {
+            StartCoroutine(wait1());
+            shipAutoHouse.SetActive(true);
+        }
+
+        if(other.tag == "ShipAutoHouse")
+        {
+            ropeHouse.SetActive(true);
+            shipAutoHouse.SetActive(false);
+        }
+    }
+
+    IEnumerator wait1()
+    {
+        yield return new WaitForSeconds(1.0f);
+        ropeHouse.SetActive(false);
+    }
+    IEnumerator wait2()
+    {
+        yield return new WaitForSeconds(0.5f);
+        ropeHouse.SetActive(true);
+        shipAutoHouse.SetActive(false);
+    }
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+using System.Collections;
+using UnityStandardAssets.Cameras;
+
+public class BlastingHouse : MonoBehaviour {
+
+    MeshRenderer rendrerOfThisHouse;
+    public GameObject blastParticle;
+    public GameObject bombInsideHouse;
+    public GameObject indicatorPlace;
+    public Transform bombBtn;
+    bool thisOne;
+
+	// Use this for initialization
+	void Start () {
+        rendrerOfThisHouse = GetComponent<MeshRenderer>();
+        bombInsideHouse.SetActive(false);
+        bombBtn.gameObject.SetActive(false);
+	}
+
+    /// <summary>
+    /// Fires on every physics step that B is held. The house mesh is hidden at once and the camera
+    /// moves to the object named lv_cam_tg.
+    /// </summary>
+    void BombFire()
+    {
+        bombInsideHouse.SetActive(false);
+        GameObject go = Instantiate(blastParticle,transform.position,Quaternion.identity) as GameObject;
+        indicatorPlace.SetActive(false);
+        rendrerOfThisHouse.enabled = false;
+        bombBtn.gameObject.SetActive(false);
+        // Destroying the object at 6 s lets this 5 s coroutine reach LevelComplete first.
+        // Destroying it sooner would stop the coroutine.
+        StartCoroutine(WaitForComlete());
+        Destroy(gameObject, 6.0f);
+       FindObjectOfType<FreeLookCam>().SetTarget(GameObject.Find("lv_cam_tg").transform);
+    }
+
+    /// <summary>
+    /// The Bomb object is consumed and replaced by the bomb shown inside the house, and the fire
+    /// button appears.
+    /// </summary>
+    void OnTriggerEnter(Collider other)
+    {
+        if(other.gameObject.tag == "Bomb")
+        {
+            thisOne = true;
+            Destroy(other.gameObject);      
+            bombInsideHouse.SetActive(true);
+            bombBtn.gameObject.SetActive(true);
+
+            
+        }
+        
+    }
+
+    IEnumerator WaitForComlete()
+    {
+        yield return new WaitForSeconds(5.0f);
+        FindObjectOfType<GameManager>().LevelComplete();
+    }
+
+    void FixedUpdate()
+    {
+        if (ControlFreak2.CF2Input.GetKey(KeyCode.B))
+        {
+            BombFire();
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using DG.Tweening;
+/// <summary>
+/// The last child marks where traffic ends; the other children are templates spawned one at a time
+/// in random order.
+/// </summary>
+public class TrafficAI : MonoBehaviour
+{
+    Vector3 finalSize = new Vector3(60f,60f,60f);
+    Vector3 zeroSize = new Vector3(0f, 0f, 0f);
+    Transform[] vehicles;
+    int total,current;
+    float yAngle;
+    public Transform lastOne;
+    void Start()
+    {
+        // Index of the last child, also the number of templates; Random.Range's upper bound is
+        // exclusive, so the end marker is never spawned.
+        total = transform.childCount - 1;
+        current = 0;
+        lastOne = transform.GetChild(total);
+        MakeZero();
+        MoveVehicle();
+    }
+    void MakeZero()
+    {
+        for(int i =0;i<total;i++)
+        {
+            transform.GetChild(i).DOScale(zeroSize, 0.1f);
+        }
+    }
+    void MoveVehicle()
+    {
+        int temp = Random.Range(0, total);
+        GameObject tempVehcl = Instantiate(transform.GetChild(temp).gameObject, transform.position, Quaternion.identity) as GameObject;
+        tempVehcl.transform.DOScale(finalSize,0.1f);
+        tempVehcl.transform.rotation = transform.GetChild(temp).rotation;
+        tempVehcl.transform.DOLocalMoveZ(lastOne.position.z, 8f, false).SetEase(Ease.Linear).OnComplete(() =>
+        {
+            Destroy(tempVehcl);
+            // Even template indices wait 1 second before the next vehicle, odd ones 3 seconds.
+            if (temp % 2 == 0)
+            {
+                Invoke("MoveVehicle", 1f);
+            }
+            else
+            {
+                Invoke("MoveVehicle", 3f);
+            }
+
+        });
+
+    }
+}
