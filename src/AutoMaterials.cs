@@ -6,16 +6,16 @@ public class AutoMaterials : MonoBehaviour {
     public Material green;
 
 	/// <summary>
-	/// Red while PickDropHandExcavator.picked is false and green while it is true. The material is
+	/// Red while HookPick.picked is false and green while it is true. The material is
 	/// reapplied every physics step.
 	/// </summary>
 	void FixedUpdate () {
 
-        if(PickDropHandExcavator.picked)
+        if(HookPick.picked)
         {
             gameObject.GetComponent<MeshRenderer>().material = green;
         }
-        if(!PickDropHandExcavator.picked)
+        if(!HookPick.picked)
         {
             gameObject.GetComponent<MeshRenderer>().material = red;
         }

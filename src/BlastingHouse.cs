@@ -19,8 +19,8 @@ public class BlastingHouse : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Fires on every physics step that B is held. The house mesh is hidden at once and the camera
-    /// moves to the object named lv_cam_tg.
+    /// Fires on every physics step that B is held while this house holds the bomb. The house mesh
+    /// is hidden at once and the camera moves to the object named lv_cam_tg.
     /// </summary>
     void BombFire()
     {
@@ -62,7 +62,7 @@ public class BlastingHouse : MonoBehaviour {
 
     void FixedUpdate()
     {
-        if (ControlFreak2.CF2Input.GetKey(KeyCode.B))
+        if (ControlFreak2.CF2Input.GetKey(KeyCode.B) && thisOne)
         {
             BombFire();
         }

@@ -30,7 +30,7 @@ public class TreeAndLightTower : MonoBehaviour
         if (other.tag == "AutoCranes")
         {
             // An auto crane converts the spot even if it carries nothing; it only clears its load
-            // when one is shown.
+            // when one is shown: child 0 for a tree in level 7, child 1 for a light pole in level 8.
             if (Preferences.Instance.Level == 7)
             {
                 if (other.transform.GetChild(0).gameObject.activeInHierarchy)
@@ -48,9 +48,9 @@ public class TreeAndLightTower : MonoBehaviour
 
             if (Preferences.Instance.Level == 8)
             {
-                if (other.transform.GetChild(0).gameObject.activeInHierarchy)
+                if (other.transform.GetChild(1).gameObject.activeInHierarchy)
                 {
-                    other.transform.GetChild(0).gameObject.SetActive(false);
+                    other.transform.GetChild(1).gameObject.SetActive(false);
                 }
                 GetComponent<MeshRenderer>().enabled = false;
                 GetComponent<CapsuleCollider>().enabled = false;
