@@ -9,7 +9,8 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    // Linear is a straight line; the other eases share one smooth curve.
+    // Linear is a straight line; the default and the other eases share one curve that slows into
+    // its end.
     public enum Ease { Linear, InOutBounce, InFlash }
 
     public enum RotateMode { Fast }
@@ -68,7 +69,7 @@ namespace DG.Tweening
                 t.elapsed += Time.deltaTime;
                 bool done = t.elapsed >= t.duration - 1e-5;
                 float k = done ? 1f : (float)(t.elapsed / t.duration);
-                t.apply(t.linear || done ? k : k * k * (3 - 2 * k));
+                t.apply(t.linear || done ? k : k * (2 - k));
                 if (done)
                 {
                     running.Remove(t);

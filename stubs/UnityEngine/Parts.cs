@@ -154,7 +154,11 @@ namespace UnityEngine.UI
 
     public class Image : Behaviour
     {
-        public float fillAmount = 1f;
+        float fill = 1f;
+
+        // Held within 0..1, as Unity does.
+        public float fillAmount { get { return fill; } set { fill = value < 0 ? 0 : value > 1 ? 1 : value; } }
+
         public Color color = new Color(1, 1, 1, 1);
 
         // Keeps the target alpha; nothing is drawn to fade.
