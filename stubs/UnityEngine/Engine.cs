@@ -143,6 +143,10 @@ namespace UnityEngine
             {
                 child.gameObject.Remove();
             }
+            if (transform.parent != null)
+            {
+                transform.parent.children.Remove(transform);
+            }
         }
 
         public void SetActive(bool value)

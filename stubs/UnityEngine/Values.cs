@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (not Unity itself): the value types, time, input-free helpers and
-// attributes the game's scripts use.
+// Stand-in for the Unity engine (not Unity itself): the value types, time, random numbers, the log
+// and the attributes the game's scripts use.
 using System;
 
 namespace UnityEngine
@@ -25,8 +25,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Vector2
