@@ -361,8 +361,13 @@ namespace UnityEngine
         // Read back in 0..360, as Unity does.
         public Vector3 localEulerAngles
         {
-            get { return new Vector3(Wrap(euler.x), Wrap(euler.y), Wrap(euler.z)); }
+            get { return Wrap(euler); }
             set { euler = value; }
+        }
+
+        static Vector3 Wrap(Vector3 e)
+        {
+            return new Vector3(Wrap(e.x), Wrap(e.y), Wrap(e.z));
         }
 
         static float Wrap(float a)
@@ -377,7 +382,7 @@ namespace UnityEngine
             get
             {
                 Vector3 e = parent == null ? euler : parent.rotation.eulerAngles + euler;
-                return new Quaternion(new Vector3(Wrap(e.x), Wrap(e.y), Wrap(e.z)));
+                return new Quaternion(Wrap(e));
             }
             set { euler = parent == null ? value.eulerAngles : value.eulerAngles - parent.rotation.eulerAngles; }
         }
