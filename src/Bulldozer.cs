@@ -10,7 +10,7 @@ public class Bulldozer : MonoBehaviour {
 
     /// <summary>
     /// 1 adds rotateRate to x until maxRotate and -1 subtracts it until minRotate; other values do
-    /// nothing. localEulerAngles.x reads 0..360, so -10° compares as 350.
+    /// nothing. localEulerAngles.x reads 0..360, so it is folded to -180..180 before comparing.
     /// </summary>
     void RotateHandBulldozer(int handRotation)
     {        
@@ -18,6 +18,7 @@ public class Bulldozer : MonoBehaviour {
         {
             case 1:
                 angle = transform.localEulerAngles.x;
+                angle = angle > 180 ? angle - 360 : angle;
 
                 if (angle < maxRotate)
                 {
@@ -27,6 +28,7 @@ public class Bulldozer : MonoBehaviour {
 
             case -1:
                 angle = transform.localEulerAngles.x;
+                angle = angle > 180 ? angle - 360 : angle;
 
                 if (angle > minRotate)
                 {

@@ -66,9 +66,9 @@ public class CraneControl : MonoBehaviour {
                 // Extension is staged: the medium part moves only once the big part reaches
                 // bigMaxScroll, and the small part only once the medium part reaches medMaxScroll.
                 // This branch starts a new 1 s tween on every step its condition holds.
-                if (bigScrollPart.transform.position.x + 1 < bigMaxScroll)
+                if (bigScrollPart.transform.localPosition.x + 1 < bigMaxScroll)
                 {
-                    bigScrollPart.transform.DOLocalMoveX(bigMinScroll - 0.5f, 1.0f);
+                    bigScrollPart.transform.DOLocalMoveX(bigMaxScroll + 0.5f, 1.0f);
                 }
                 
 
@@ -96,9 +96,9 @@ public class CraneControl : MonoBehaviour {
 
             case -1:
 
-                if (bigScrollPart.transform.position.x - 1 > bigMinScroll)
+                if (bigScrollPart.transform.localPosition.x - 1 > bigMinScroll)
                 {
-                    bigScrollPart.transform.DOLocalMoveX(bigMaxScroll + 0.5f, 1.0f);
+                    bigScrollPart.transform.DOLocalMoveX(bigMinScroll - 0.5f, 1.0f);
                 }
                
 

@@ -25,7 +25,7 @@ public class LapTopShop : MonoBehaviour {
     {
         current = 0;
         total = transform.childCount;
-        // The CamTarget world position is later applied as each piece's local position.
+        // Each piece starts at the CamTarget's world position.
         initPos = GameObject.FindGameObjectWithTag("CamTarget").transform.position;
         for (int i = 0; i < total; i++)
         {
@@ -51,7 +51,7 @@ public class LapTopShop : MonoBehaviour {
             finalSize = transform.GetChild(current).localScale;
             finalPos = transform.GetChild(current).localPosition;
 
-            transform.GetChild(current).localPosition = initPos;
+            transform.GetChild(current).position = initPos;
             transform.GetChild(current).gameObject.SetActive(true);
             // A zero-duration tween sets the scale at once.
             transform.GetChild(current).DOScale(zeroSize, 0f);

@@ -40,9 +40,7 @@ public class ShoePlacer : MonoBehaviour
             temp.transform.localScale = shoeParent.GetChild(current).localScale;
             temp.transform.rotation = shoeParent.GetChild(current).rotation;
             temp.GetComponent<MeshRenderer>().material = shoeParent.GetChild(current).GetComponent<MeshRenderer>().material;
-            // Moves to the slot's local position in world space, which lines up only if shoeParent
-            // sits at the origin.
-            temp.transform.DOMove(shoeParent.GetChild(current).localPosition, 1f, false).OnComplete(() =>
+            temp.transform.DOMove(shoeParent.GetChild(current).position, 1f, false).OnComplete(() =>
             {
                 shoeBtn.GetComponent<Button>().enabled = true;
             });

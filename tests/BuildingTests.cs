@@ -217,6 +217,7 @@ public class BuildingTests : Play
 		Button button = Add<Button>("ShoeBtn");
 		placer.shoeBtn = button.gameObject;
 		placer.shoeParent = Make("Shelf").transform;
+		placer.shoeParent.position = new Vector3(5, 0, 0);
 		for (int i = 0; i < 2; i++) Drawn("Slot", placer.shoeParent.gameObject).transform.localPosition = new Vector3(i, 1, 0);
 		go.SetActive(true);
 		Run(0.1f);
@@ -227,7 +228,7 @@ public class BuildingTests : Play
 			Run(1.1f);
 			Assert.True(button.enabled);
 			Transform shoe = placer.shoeParent.GetChild(2 + i);
-			Assert.Equal(new Vector3(i, 1, 0), shoe.position);
+			Assert.Equal(new Vector3(5 + i, 1, 0), shoe.position);
 			Assert.Same(placer.shoeParent.GetChild(i).GetComponent<MeshRenderer>().material, shoe.GetComponent<MeshRenderer>().material);
 		}
 		placer.PlaceShoe();
@@ -244,6 +245,7 @@ public class BuildingTests : Play
 		Level();
 		Make("Target", null, true, "CamTarget").transform.position = new Vector3(0, 10, 0);
 		LapTopShop shop = Add<LapTopShop>("Shop");
+		shop.transform.position = new Vector3(100, 0, 0);
 		for (int i = 0; i < 2; i++) Make("Piece", shop.gameObject).transform.localPosition = new Vector3(i, 0, 0);
 		Button button = Add<Button>("Btn");
 		Run(0.1f);
@@ -253,7 +255,7 @@ public class BuildingTests : Play
 			Assert.False(piece.gameObject.activeSelf);
 			shop.MakingShop(button.gameObject);
 			Assert.Equal(new Vector3(10, 10, 10), piece.localScale);
-			Assert.Equal(new Vector3(0, 10, 0), piece.localPosition);
+			Assert.Equal(new Vector3(0, 10, 0), piece.position);
 			Assert.True(piece.gameObject.activeSelf);
 			Assert.False(button.enabled);
 			Run(0.6f);
@@ -405,7 +407,8 @@ public class BuildingTests : Play
 		for (int i = 0; i < 3; i++) Make(i < 2 ? "Car" : "End", traffic.gameObject, true, "Car");
 		traffic.transform.GetChild(2).position = new Vector3(0, 0, 50);
 		TrafficCreater creator = Add<TrafficCreater>("Creator");
-		creator.cars.Add(Make("Bus"));
+		creator.transform.localEulerAngles = new Vector3(0, 90, 0);
+		creator.cars.Add(Add<TrafficMover>("Bus").gameObject);
 		TrafficMover mover = Add<TrafficMover>("Mover");
 		mover.life = 2;
 		Run(1);
@@ -423,6 +426,7 @@ public class BuildingTests : Play
 		Assert.Equal(1, creator.transform.childCount);
 		Run(5);
 		Assert.False(cars[3]);
+		Assert.InRange(creator.transform.GetChild(0).position.x, -26, -25);
 		Run(5);
 		Assert.Equal(2, creator.transform.childCount);
 	}

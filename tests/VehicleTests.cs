@@ -44,6 +44,7 @@ public class VehicleTests : Play
 		CF2Input.SetKey(KeyCode.Alpha9, true);
 		Run(2);
 		Assert.InRange(crane.rope.transform.localScale.y, 2.59f, 2.61f);
+		Assert.Equal(-7.8f, crane.hook.transform.position.y, 1);
 		CF2Input.SetKey(KeyCode.Alpha9, false);
 		CF2Input.SetKey(KeyCode.Alpha0, true);
 		Run(5.1f);
@@ -60,27 +61,26 @@ public class VehicleTests : Play
 		crane.medScrollPart = Make("Med", crane.bigScrollPart.gameObject).transform;
 		crane.smallScrollPart = Make("Small", crane.medScrollPart.gameObject).transform;
 		crane.medScrollPart.localEulerAngles = crane.smallScrollPart.localEulerAngles = new Vector3(0, 180, 0);
-		crane.bigMinScroll = 2.5f;
 		crane.bigMaxScroll = 2;
 		crane.medMaxScroll = crane.smallMaxScroll = 3;
 		CF2Input.SetAxis("CraneTurn", 1);
 		Run(0.1f);
 		Assert.InRange(crane.rotatPart.localEulerAngles.y, 3.9f, 4.1f);
-		CF2Input.SetAxis("ScrollPivot", 1);
-		Run(0.5f);
-		Assert.InRange(crane.bigScrollPart.localPosition.x, 0.5f, 1.99f);
-		Assert.Equal(0, crane.medScrollPart.localPosition.z);
-		Run(1.5f);
-		Assert.Equal(2, crane.bigScrollPart.localPosition.x, 3);
-		Assert.InRange(crane.medScrollPart.localPosition.z, 3, 3.4f);
-		Assert.InRange(crane.smallScrollPart.localPosition.z, 3, 3.4f);
-		CF2Input.SetAxis("ScrollPivot", -1);
-		Run(0.1f);
-		Assert.InRange(crane.medScrollPart.localPosition.z, 1, 3);
-		Assert.InRange(crane.smallScrollPart.localPosition.z, 3, 3.4f);
-		Run(1);
-		Assert.InRange(crane.medScrollPart.localPosition.z, -0.4f, 0);
-		Assert.InRange(crane.smallScrollPart.localPosition.z, -0.4f, 0);
+		// Out, in and out again: the big part first, then the medium, then the small.
+		foreach (int dir in new[] { 1, -1, 1 })
+		{
+			float from = dir > 0 ? 0 : 3;
+			CF2Input.SetAxis("ScrollPivot", dir);
+			Run(0.5f);
+			Assert.InRange(crane.bigScrollPart.localPosition.x, 0.1f, 1.9f);
+			Assert.InRange(crane.medScrollPart.localPosition.z, from - 0.4f, from + 0.4f);
+			Run(0.35f);
+			Assert.InRange(crane.medScrollPart.localPosition.z, 0.1f, 2.9f);
+			Assert.InRange(crane.smallScrollPart.localPosition.z, from - 0.4f, from + 0.4f);
+			Run(1.15f);
+			Assert.Equal(1 + dir * 1.5f, crane.bigScrollPart.localPosition.x, 3);
+			Assert.InRange(crane.smallScrollPart.localPosition.z, 2.6f - from, 3.4f - from);
+		}
 	}
 
 	[Fact]
@@ -102,7 +102,8 @@ public class VehicleTests : Play
 		CF2Input.SetAxis("StateBody", -1);
 		Run(1);
 		Assert.InRange(Folded(crane.body), -21, -20);
-		Assert.Equal(new Vector3(1, 2, 3), crane.rope.transform.position);
+		Assert.InRange(crane.rope.transform.position.x, -0.2f, 0);
+		Assert.InRange(crane.rope.transform.position.z, 3.1f, 3.2f);
 		Assert.False(crane.SilencerParticles.activeSelf);
 		CF2Input.SetAxis("Vertical", -1);
 		Run(0.1f);
@@ -116,17 +117,16 @@ public class VehicleTests : Play
 	public void BulldozerBladeRisesOnUAndLowersOnIWithinItsLimits()
 	{
 		Bulldozer blade = Add<Bulldozer>("Blade");
-		blade.transform.localEulerAngles = new Vector3(10, 0, 0);
-		blade.minRotate = 5;
-		blade.maxRotate = 30;
+		blade.minRotate = -10;
+		blade.maxRotate = 15;
 		blade.rotateRate = 1;
-		CF2Input.SetKey(KeyCode.U, true);
-		Run(1);
-		Assert.Equal(30, blade.transform.localEulerAngles.x, 3);
-		CF2Input.SetKey(KeyCode.U, false);
 		CF2Input.SetKey(KeyCode.I, true);
 		Run(1);
-		Assert.Equal(5, blade.transform.localEulerAngles.x, 3);
+		Assert.Equal(350, blade.transform.localEulerAngles.x, 3);
+		CF2Input.SetKey(KeyCode.I, false);
+		CF2Input.SetKey(KeyCode.U, true);
+		Run(1);
+		Assert.Equal(15, blade.transform.localEulerAngles.x, 3);
 	}
 
 	[Fact]

@@ -352,10 +352,25 @@ namespace UnityEngine
             return children.FirstOrDefault(c => c.name == name);
         }
 
+        // World position through every parent's local position, rotation and scale, as Unity places
+        // a child; setting it is the inverse.
         public Vector3 position
         {
-            get { return parent == null ? localPosition : parent.position + localPosition; }
-            set { localPosition = parent == null ? value : value - parent.position; }
+            get { return parent == null ? localPosition : parent.Point(localPosition); }
+            set { localPosition = parent == null ? value : parent.LocalPoint(value); }
+        }
+
+        // A point of this transform's space in world space, and back.
+        Vector3 Point(Vector3 p)
+        {
+            Vector3 q = localPosition + Turned(new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z), euler);
+            return parent == null ? q : parent.Point(q);
+        }
+
+        Vector3 LocalPoint(Vector3 w)
+        {
+            Vector3 q = Turned((parent == null ? w : parent.LocalPoint(w)) - localPosition, euler, true);
+            return new Vector3(q.x / localScale.x, q.y / localScale.y, q.z / localScale.z);
         }
 
         // Read back in 0..360, as Unity does.
@@ -395,13 +410,19 @@ namespace UnityEngine
             localPosition = localPosition + Turned(translation, localEulerAngles);
         }
 
-        // v turned by Euler angles in degrees, in Unity's order: z, then x, then y.
-        static Vector3 Turned(Vector3 v, Vector3 euler)
+        // v turned by Euler angles in degrees, in Unity's order: z, then x, then y; back undoes it.
+        static Vector3 Turned(Vector3 v, Vector3 euler, bool back = false)
         {
             Vector3 e = euler * (float)(Math.PI / 180);
             float sx = (float)Math.Sin(e.x), cx = (float)Math.Cos(e.x);
             float sy = (float)Math.Sin(e.y), cy = (float)Math.Cos(e.y);
             float sz = (float)Math.Sin(e.z), cz = (float)Math.Cos(e.z);
+            if (back)
+            {
+                float bx = v.x * cy - v.z * sy, bz = v.x * sy + v.z * cy;
+                float by = v.y * cx + bz * sx, bz2 = bz * cx - v.y * sx;
+                return new Vector3(bx * cz + by * sz, by * cz - bx * sz, bz2);
+            }
             float x = v.x * cz - v.y * sz, y = v.x * sz + v.y * cz;
             float y2 = y * cx - v.z * sx, z = y * sx + v.z * cx;
             return new Vector3(x * cy + z * sy, y2, z * cy - x * sy);
