@@ -19,11 +19,12 @@ public class BlastingHouse : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Fires on every physics step that B is held while this house holds the bomb. The house mesh
-    /// is hidden at once and the camera moves to the object named lv_cam_tg.
+    /// Fires once when B is pressed while this house holds the bomb. The house mesh is hidden at
+    /// once and the camera moves to the object named lv_cam_tg.
     /// </summary>
     void BombFire()
     {
+        thisOne = false;
         bombInsideHouse.SetActive(false);
         GameObject go = Instantiate(blastParticle,transform.position,Quaternion.identity) as GameObject;
         indicatorPlace.SetActive(false);

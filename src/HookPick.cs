@@ -59,9 +59,9 @@ public class HookPick : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (!once)
+        if (!once && temp)
         {
-            // After a pick, pins the picked object to this transform every physics step.
+            // After a pick, the hook that picked pins its object to itself every physics step.
             temp.position = transform.position;
         }
     }

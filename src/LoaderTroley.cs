@@ -32,9 +32,7 @@ public class LoaderTroley : MonoBehaviour {
 		switch(count){
 		case 1:
 			count =2;
-				// Case 1 rotates the trolley in world space, while cases 2 and 3 use local
-				// rotation for the same angles.
-				troley.transform.DORotate(new Vector3(0,90,-30),5,RotateMode.Fast);
+				troley.transform.DOLocalRotate(new Vector3(0,90,-30),5,RotateMode.Fast);
 				// The spill waits until the gate's 5-second rotation completes. After that the
 				// load shrinks over 8 s and the pile at the unload spot grows over 3 s.
 				troleyGate.transform.DOLocalRotate (new Vector3(30,0,0),5, RotateMode.Fast).OnComplete(delegate() {
@@ -49,7 +47,7 @@ public class LoaderTroley : MonoBehaviour {
 						roadParticles.SetActive (false);
 						roadMaterial.SetActive (true);
 						troley.transform.DOLocalRotate (new Vector3 (0, 90, 0), 5, RotateMode.Fast);
-						troleyGate.transform.DORotate (new Vector3 (1, 0, 0), 5, RotateMode.Fast);
+						troleyGate.transform.DOLocalRotate (new Vector3 (1, 0, 0), 5, RotateMode.Fast);
 
 						// This undoes the freeze and drag of 100 set in OnTriggerEnter, so the
 						// vehicle can drive again.

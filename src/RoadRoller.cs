@@ -34,11 +34,11 @@ public class RoadRoller : MonoBehaviour
             other.GetComponent<MeshCollider>().enabled = false;
             other.transform.DOScaleY(0.1f, 2f).OnComplete(() =>
             {
-                other.transform.DOScale(zero, 0.1f);
-            }).OnComplete(() =>
-              {
-                  Destroy(other.gameObject);
-              });
+                other.transform.DOScale(zero, 0.1f).OnComplete(() =>
+                {
+                    Destroy(other.gameObject);
+                });
+            });
             remaining++;
             // With 40 stones, the tenth hit gives 10 / 40 = 0.25, shown as "25.00%".
             p = remaining / total;

@@ -20,7 +20,7 @@ public class StoppingTaxi : MonoBehaviour
     /// </summary>
     void OnCollisionEnter(Collision other)
     {
-        if (other.gameObject.tag == "MainPlayer")
+        if (other.gameObject.tag == "MainPlayer" && !vehicle)
         {
             vehicle = other.gameObject;
 
@@ -40,8 +40,10 @@ public class StoppingTaxi : MonoBehaviour
         yield return new WaitForSeconds(9f);
         // Disabling the collider keeps a later bump from starting another pickup.
         GetComponent<BoxCollider>().enabled = false;
+        blackScreen.SetActive(true);
         blackScreen.GetComponent<Image>().CrossFadeAlpha(1f, 0f, true);
         blackScreen.GetComponent<Image>().CrossFadeAlpha(0f, 1f, true);
+        yield return new WaitForSeconds(1f);
         blackScreen.SetActive(false);
     }
 }

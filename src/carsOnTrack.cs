@@ -34,6 +34,7 @@ public class carsOnTrack : MonoBehaviour {
         if (timeLeft <= 0f)
         {
             FindObjectOfType<GameManager>().LevelComplete();
+            enabled = false;
         }
 		
 	}

@@ -61,8 +61,7 @@ public class roadConstruction : MonoBehaviour {
             thisQuad.enabled = true;
 
             // Starts from transparent and fades the road in over 5 s.
-            thisQuad.material.DOFade(0f, 0.1f);
-            thisQuad.material.DOFade(1f, 5f);
+            thisQuad.material.DOFade(0f, 0.1f).OnComplete(() => thisQuad.material.DOFade(1f, 5f));
             StartCoroutine(waitForComplete());
         }
 

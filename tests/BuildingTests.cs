@@ -365,7 +365,9 @@ public class BuildingTests : Play
 		Assert.False(stop.passenger.activeSelf || stop.marker.activeSelf);
 		Assert.True(stop.GetComponent<BoxCollider>().enabled);
 		Run(1);
-		Assert.False(stop.GetComponent<BoxCollider>().enabled || stop.blackScreen.activeSelf);
+		Assert.False(stop.GetComponent<BoxCollider>().enabled || !stop.blackScreen.activeSelf);
+		Run(1);
+		Assert.False(stop.blackScreen.activeSelf);
 	}
 
 	[Fact]

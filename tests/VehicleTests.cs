@@ -134,6 +134,7 @@ public class VehicleTests : Play
 	{
 		Level(M.Mission5);
 		HookPick hook = Add<HookPick>("Hook");
+		Add<HookPick>("Hook2");
 		hook.tagsToBePicked = new[] { "Wall", "Stairs" };
 		hook.pickHand = Make("PickHand");
 		hook.DropHand = Make("DropHand", null, false);
@@ -284,6 +285,7 @@ public class VehicleTests : Play
 		{
 			houses[i] = Add<BlastingHouse>("House");
 			houses[i].gameObject.AddComponent<MeshRenderer>();
+			houses[i].blastParticle = Make("Blast", null, true, "Blast");
 			Fill(houses[i], null);
 			houses[i].bombBtn = Make("BombBtn").transform;
 		}
@@ -298,12 +300,13 @@ public class VehicleTests : Play
 		Assert.False(bomb);
 		Assert.True(houses[0].bombInsideHouse.activeSelf && houses[0].bombBtn.gameObject.activeSelf);
 		CF2Input.SetKey(KeyCode.B, true);
-		Run(0.02f);
+		Run(0.1f);
 		CF2Input.SetKey(KeyCode.B, false);
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Blast").Length);
 		Assert.False(houses[0].GetComponent<MeshRenderer>().enabled || houses[0].bombBtn.gameObject.activeSelf);
 		Assert.True(houses[1].GetComponent<MeshRenderer>().enabled);
 		Assert.Same(target.transform, cam.Target);
-		Run(4.9f);
+		Run(4.8f);
 		Assert.False(Complete);
 		Run(0.2f);
 		Assert.True(Complete);
