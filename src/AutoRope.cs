@@ -14,7 +14,7 @@ public class AutoRope : MonoBehaviour {
     {
         if(other.tag == "IslandAutoHouse")
         {
-            StartCoroutine(wait1());
+            StartCoroutine(waitHideRopeHouse());
             shipAutoHouse.SetActive(true);
         }
 
@@ -25,12 +25,12 @@ public class AutoRope : MonoBehaviour {
         }
     }
 
-    IEnumerator wait1()
+    IEnumerator waitHideRopeHouse()
     {
         yield return new WaitForSeconds(1.0f);
         ropeHouse.SetActive(false);
     }
-    IEnumerator wait2()
+    IEnumerator waitShowRopeHouse()
     {
         yield return new WaitForSeconds(0.5f);
         ropeHouse.SetActive(true);

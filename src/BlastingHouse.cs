@@ -4,7 +4,7 @@ using UnityStandardAssets.Cameras;
 
 public class BlastingHouse : MonoBehaviour {
 
-    MeshRenderer rendrerOfThisHouse;
+    MeshRenderer rendererOfThisHouse;
     public GameObject blastParticle;
     public GameObject bombInsideHouse;
     public GameObject indicatorPlace;
@@ -13,7 +13,7 @@ public class BlastingHouse : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        rendrerOfThisHouse = GetComponent<MeshRenderer>();
+        rendererOfThisHouse = GetComponent<MeshRenderer>();
         bombInsideHouse.SetActive(false);
         bombBtn.gameObject.SetActive(false);
 	}
@@ -28,11 +28,11 @@ public class BlastingHouse : MonoBehaviour {
         bombInsideHouse.SetActive(false);
         GameObject go = Instantiate(blastParticle,transform.position,Quaternion.identity) as GameObject;
         indicatorPlace.SetActive(false);
-        rendrerOfThisHouse.enabled = false;
+        rendererOfThisHouse.enabled = false;
         bombBtn.gameObject.SetActive(false);
         // Destroying the object at 6 s lets this 5 s coroutine reach LevelComplete first.
         // Destroying it sooner would stop the coroutine.
-        StartCoroutine(WaitForComlete());
+        StartCoroutine(WaitForComplete());
         Destroy(gameObject, 6.0f);
        FindObjectOfType<FreeLookCam>().SetTarget(GameObject.Find("lv_cam_tg").transform);
     }
@@ -55,7 +55,7 @@ public class BlastingHouse : MonoBehaviour {
         
     }
 
-    IEnumerator WaitForComlete()
+    IEnumerator WaitForComplete()
     {
         yield return new WaitForSeconds(5.0f);
         FindObjectOfType<GameManager>().LevelComplete();

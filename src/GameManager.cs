@@ -156,10 +156,10 @@ public class GameManager : MonoBehaviour
         // Slow motion during the complete screen: the 0.1 s wait below takes about 0.33 s of real
         // time.
         Time.timeScale = 0.3f;
-        StartCoroutine(waitlevelComplete());
+        StartCoroutine(waitLevelComplete());
     }
 
-    IEnumerator waitlevelComplete()
+    IEnumerator waitLevelComplete()
     {
         Debug.Log("Level Complete");
 

@@ -16,7 +16,7 @@ public class LapTopShop : MonoBehaviour {
     /// <summary>
     /// Starting scale of 10 on every axis; each piece tweens from it down to its own scale.
     /// </summary>
-    Vector3 zeroSize = new Vector3(10f, 10f, 10f);
+    Vector3 startSize = new Vector3(10f, 10f, 10f);
 
     int total;
     int current;
@@ -54,7 +54,7 @@ public class LapTopShop : MonoBehaviour {
             transform.GetChild(current).position = initPos;
             transform.GetChild(current).gameObject.SetActive(true);
             // A zero-duration tween sets the scale at once.
-            transform.GetChild(current).DOScale(zeroSize, 0f);
+            transform.GetChild(current).DOScale(startSize, 0f);
 
             transform.GetChild(current).gameObject.SetActive(true);
             transform.GetChild(current).DOLocalMove(finalPos, 0.5f).SetEase(Ease.InFlash);

@@ -14,13 +14,13 @@ public class Level1AI : MonoBehaviour
 
     public GameObject completeWork;
 
-    bool infinteLogicEnd;
+    bool timerEnded;
 
     void Start()
     {
         // Starts at 1, so the first FillBar counts 2 of total.
         remaining = 1f;
-        infinteLogicEnd = false;
+        timerEnded = false;
         Invoke("Timer", 5f);
     }
 
@@ -47,7 +47,7 @@ public class Level1AI : MonoBehaviour
         if (p >= 0.6f)
         {
             // Only after the 5 s timer does the bar snap to 100% and completeWork shrink away.
-            if (infinteLogicEnd)
+            if (timerEnded)
             {
                 workPercentValue.text = "100%";
                 workPercentFillImg.DOFillAmount(1f, 0.1f);
@@ -61,6 +61,6 @@ public class Level1AI : MonoBehaviour
 
     void Timer()
     {
-        infinteLogicEnd = true;
+        timerEnded = true;
     }
 }

@@ -14,12 +14,12 @@ public class LoadPiller : MonoBehaviour
             once = false;
             other.gameObject.SetActive(false);
             temp.SetActive(true);
-            Invoke("AddTag", 4f);
+            Invoke("DisableCollider", 4f);
             FindObjectOfType<MissionAI>().MissionDone();
         }
     }
 
-    void AddTag()
+    void DisableCollider()
     {
         transform.GetComponent<BoxCollider>().enabled = false;
     }

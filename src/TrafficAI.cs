@@ -31,15 +31,15 @@ public class TrafficAI : MonoBehaviour
     }
     void MoveVehicle()
     {
-        int temp = Random.Range(0, total);
-        GameObject tempVehcl = Instantiate(transform.GetChild(temp).gameObject, transform.position, Quaternion.identity) as GameObject;
-        tempVehcl.transform.DOScale(finalSize,0.1f);
-        tempVehcl.transform.rotation = transform.GetChild(temp).rotation;
-        tempVehcl.transform.DOLocalMoveZ(lastOne.position.z, 8f, false).SetEase(Ease.Linear).OnComplete(() =>
+        int index = Random.Range(0, total);
+        GameObject tempVehicle = Instantiate(transform.GetChild(index).gameObject, transform.position, Quaternion.identity) as GameObject;
+        tempVehicle.transform.DOScale(finalSize,0.1f);
+        tempVehicle.transform.rotation = transform.GetChild(index).rotation;
+        tempVehicle.transform.DOLocalMoveZ(lastOne.position.z, 8f, false).SetEase(Ease.Linear).OnComplete(() =>
         {
-            Destroy(tempVehcl);
+            Destroy(tempVehicle);
             // Even template indices wait 1 second before the next vehicle, odd ones 3 seconds.
-            if (temp % 2 == 0)
+            if (index % 2 == 0)
             {
                 Invoke("MoveVehicle", 1f);
             }
