@@ -48,13 +48,13 @@ public class AutoHousing : MonoBehaviour {
     {
         if(other.tag == "Rope")
         {      
-            GameObject go = Instantiate(particle,transform.position,Quaternion.identity) as GameObject;
+            Instantiate(particle,transform.position,Quaternion.identity);
             houseStructure.SetActive(true);
         }
 
         if(other.tag == "Paint")
         {
-            GameObject go = Instantiate(paintParticle, transform.position, Quaternion.identity) as GameObject;
+            Instantiate(paintParticle, transform.position, Quaternion.identity);
             completeHouse.SetActive(true);
         }
     }

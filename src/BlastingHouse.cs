@@ -26,7 +26,7 @@ public class BlastingHouse : MonoBehaviour {
     {
         thisOne = false;
         bombInsideHouse.SetActive(false);
-        GameObject go = Instantiate(blastParticle,transform.position,Quaternion.identity) as GameObject;
+        Instantiate(blastParticle,transform.position,Quaternion.identity);
         indicatorPlace.SetActive(false);
         rendererOfThisHouse.enabled = false;
         bombBtn.gameObject.SetActive(false);

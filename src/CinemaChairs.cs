@@ -42,7 +42,7 @@ public class CinemaChairs : MonoBehaviour {
             
             return;
         }
-            var  temp = Instantiate(prtcle, transform.GetChild(current).position, Quaternion.identity, transform) as GameObject;
+            var  temp = Instantiate(prtcle, transform.GetChild(current).position, Quaternion.identity, transform);
             Destroy(temp, 1.0f);
             transform.GetChild(current).DOScale(evenSize, 1.0f).SetEase(Ease.InOutBounce);
             transform.GetChild(current + 1).DOScale(oddSize, 1.0f).SetEase(Ease.InOutBounce).OnComplete(()=> { once = true;});

@@ -22,7 +22,7 @@ public class CleanerBulldozer : MonoBehaviour {
             // twice. The tree stays at scale zero, and only the particle is destroyed.
             other.tag = "Untagged";
             other.GetComponent<BoxCollider>().enabled = false;
-            GameObject temp = Instantiate(particleOfPile, other.transform.position, Quaternion.identity) as GameObject;
+            GameObject temp = Instantiate(particleOfPile, other.transform.position, Quaternion.identity);
             other.transform.DOScale(new Vector3(0, 0, 0),1f).SetEase(Ease.Linear).OnComplete(()=> {Destroy(temp); });
             levelAI.FillBar();
         }

@@ -36,7 +36,7 @@ public class ShoePlacer : MonoBehaviour
             // The button stays disabled until the shoe reaches its slot, so presses cannot
             // overlap.
             shoeBtn.GetComponent<Button>().enabled = false;
-            GameObject temp = Instantiate(shoe, transform.position, Quaternion.identity, shoeParent) as GameObject;
+            GameObject temp = Instantiate(shoe, transform.position, Quaternion.identity, shoeParent);
             temp.transform.localScale = shoeParent.GetChild(current).localScale;
             temp.transform.rotation = shoeParent.GetChild(current).rotation;
             temp.GetComponent<MeshRenderer>().material = shoeParent.GetChild(current).GetComponent<MeshRenderer>().material;

@@ -25,13 +25,12 @@ public class ThrowObjects : MonoBehaviour
     public void ThrowStone()
     {
         print("Throw Force " + throwForce);
-        GameObject bullet = Instantiate(stone, player.position, Quaternion.identity) as GameObject;
-        Rigidbody rb = bullet.AddComponent<Rigidbody>() as Rigidbody;
+        GameObject bullet = Instantiate(stone, player.position, Quaternion.identity);
+        Rigidbody rb = bullet.AddComponent<Rigidbody>();
         // The stone is pushed along the player's downward axis.
         rb.AddForce(-player.up * throwForce);
-        Rigidbody rb1 = bullet.GetComponent<Rigidbody>() as Rigidbody;
         // The mass is set after AddForce, so the push uses the default mass of 1.
-        rb1.mass = 500;
+        rb.mass = 500;
         // Each stone is destroyed after five seconds, which keeps about 25 alive at one stone per
         // 0.2 s.
         Destroy(bullet, 5);

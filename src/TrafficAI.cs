@@ -32,7 +32,7 @@ public class TrafficAI : MonoBehaviour
     void MoveVehicle()
     {
         int index = Random.Range(0, total);
-        GameObject tempVehicle = Instantiate(transform.GetChild(index).gameObject, transform.position, Quaternion.identity) as GameObject;
+        GameObject tempVehicle = Instantiate(transform.GetChild(index).gameObject, transform.position, Quaternion.identity);
         tempVehicle.transform.DOScale(finalSize,0.1f);
         tempVehicle.transform.rotation = transform.GetChild(index).rotation;
         tempVehicle.transform.DOLocalMoveZ(lastOne.position.z, 8f, false).SetEase(Ease.Linear).OnComplete(() =>

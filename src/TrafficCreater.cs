@@ -17,7 +17,7 @@ public class TrafficCreater : MonoBehaviour {
 		// The int overload excludes the upper bound, so any list index can be picked; an empty
 		// list throws.
 		int randomPos = Random.RandomRange(0,cars.Count);
-		GameObject newCar= Instantiate(cars[randomPos],transform.position,transform.rotation,transform) as GameObject;
+		Instantiate(cars[randomPos],transform.position,transform.rotation,transform);
 	}
 
 }

@@ -40,7 +40,7 @@ public class TreeAndLightTower : MonoBehaviour
                 GetComponent<MeshRenderer>().enabled = false;
                 GetComponent<CapsuleCollider>().enabled = false;
 
-                GameObject temp = Instantiate(particleOfTree, transform.position, Quaternion.identity) as GameObject;
+                GameObject temp = Instantiate(particleOfTree, transform.position, Quaternion.identity);
                 // The particle effect is removed after 1 second.
                 Destroy(temp, 1f);
                 tree.SetActive(true);
@@ -55,7 +55,7 @@ public class TreeAndLightTower : MonoBehaviour
                 GetComponent<MeshRenderer>().enabled = false;
                 GetComponent<CapsuleCollider>().enabled = false;
 
-                GameObject temp = Instantiate(partcleOfLightPole, transform.position, Quaternion.identity) as GameObject;
+                GameObject temp = Instantiate(partcleOfLightPole, transform.position, Quaternion.identity);
                 Destroy(temp, 1f);
                 lightPole.SetActive(true);
             }
@@ -74,7 +74,7 @@ public class TreeAndLightTower : MonoBehaviour
                     GetComponent<MeshRenderer>().enabled = false;
                     GetComponent<CapsuleCollider>().enabled = false;
 
-                    GameObject temp = Instantiate(particleOfTree, transform.position, Quaternion.identity) as GameObject;
+                    GameObject temp = Instantiate(particleOfTree, transform.position, Quaternion.identity);
                     Destroy(temp, 1f);
                     tree.SetActive(true);
                     // Only spots with callMissionDone set finish the mission, so one flagged spot
@@ -94,7 +94,7 @@ public class TreeAndLightTower : MonoBehaviour
                     GetComponent<MeshRenderer>().enabled = false;
                     GetComponent<CapsuleCollider>().enabled = false;
 
-                    GameObject temp = Instantiate(partcleOfLightPole, transform.position, Quaternion.identity) as GameObject;
+                    GameObject temp = Instantiate(partcleOfLightPole, transform.position, Quaternion.identity);
                     Destroy(temp, 1f);
                     lightPole.SetActive(true);
 
