@@ -4,7 +4,6 @@ public class CinemaChairs : MonoBehaviour {
 
     public GameObject prtcle;
     public GameObject camAnim;
-    Vector3 zeroSize = new Vector3(0,0,0);
     Vector3 evenSize;
     Vector3 oddSize;
     int total;
@@ -26,7 +25,7 @@ public class CinemaChairs : MonoBehaviour {
     {
         for(int i = 0; i < total; i++)
         {
-            transform.GetChild(i).DOScale(zeroSize,0.1f);
+            transform.GetChild(i).DOScale(Vector3.zero,0.1f);
         }
     }
     public void MakingChair()

@@ -10,7 +10,6 @@ public class CleanerBulldozer : MonoBehaviour {
     float p;
     float total;
     float remaining;
-    Vector3 zero = new Vector3(0,0,0);
     Vector3 scalling;
     public GameObject particleOfPile;
 
@@ -23,7 +22,7 @@ public class CleanerBulldozer : MonoBehaviour {
             other.tag = "Untagged";
             other.GetComponent<BoxCollider>().enabled = false;
             GameObject temp = Instantiate(particleOfPile, other.transform.position, Quaternion.identity);
-            other.transform.DOScale(new Vector3(0, 0, 0),1f).SetEase(Ease.Linear).OnComplete(()=> {Destroy(temp); });
+            other.transform.DOScale(Vector3.zero,1f).SetEase(Ease.Linear).OnComplete(()=> {Destroy(temp); });
             levelAI.FillBar();
         }
     }

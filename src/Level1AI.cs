@@ -51,7 +51,7 @@ public class Level1AI : MonoBehaviour
             {
                 workPercentValue.text = "100%";
                 workPercentFillImg.DOFillAmount(1f, 0.1f);
-                completeWork.transform.DOScale(new Vector3(0f, 0f, 0f), 0.1f);
+                completeWork.transform.DOScale(Vector3.zero, 0.1f);
 
             }
 

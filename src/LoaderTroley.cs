@@ -37,7 +37,7 @@ public class LoaderTroley : MonoBehaviour {
 				// load shrinks over 8 s and the pile at the unload spot grows over 3 s.
 				troleyGate.transform.DOLocalRotate (new Vector3(30,0,0),5, RotateMode.Fast).OnComplete(delegate() {
 					roadParticles.SetActive (true);
-					roadMaterial.transform.DOScale (new Vector3 (0, 0, 0), 8f).OnComplete(delegate() {
+					roadMaterial.transform.DOScale (Vector3.zero, 8f).OnComplete(delegate() {
 						roadParticles.SetActive (false);
 
 					});
@@ -90,7 +90,7 @@ public class LoaderTroley : MonoBehaviour {
 			troley.transform.DOLocalRotate(new Vector3(0,90,-30),5,RotateMode.Fast);
 			troleyGate.transform.DOLocalRotate (new Vector3(30,0,0),5, RotateMode.Fast).OnComplete(delegate() {
 				roadParticles.SetActive (true);
-				roadMaterial.transform.DOScale (new Vector3 (0, 0, 0), 8f).OnComplete(delegate() {
+				roadMaterial.transform.DOScale (Vector3.zero, 8f).OnComplete(delegate() {
 					roadParticles.SetActive(false);
 					
 				});

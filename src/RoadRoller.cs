@@ -15,7 +15,6 @@ public class RoadRoller : MonoBehaviour
     float p;
     float total;
     float remaining;
-    Vector3 zero = new Vector3(0f, 0f, 0f);
 
     void Start()
     {
@@ -34,7 +33,7 @@ public class RoadRoller : MonoBehaviour
             other.GetComponent<MeshCollider>().enabled = false;
             other.transform.DOScaleY(0.1f, 2f).OnComplete(() =>
             {
-                other.transform.DOScale(zero, 0.1f).OnComplete(() =>
+                other.transform.DOScale(Vector3.zero, 0.1f).OnComplete(() =>
                 {
                     Destroy(other.gameObject);
                 });

@@ -8,7 +8,7 @@ public class ShoppingPlazaFront : MonoBehaviour
         size = transform.GetChild(0).localScale;
         // Child 0 starts scaled to zero and grows back to its stored size once the front is
         // delivered.
-        transform.GetChild(0).DOScale(new Vector3(0f, 0f, 0f), 0.1f);
+        transform.GetChild(0).DOScale(Vector3.zero, 0.1f);
 	}
     void OnTriggerEnter(Collider other)
     {
@@ -22,7 +22,7 @@ public class ShoppingPlazaFront : MonoBehaviour
             HookPick.once = true;
             HookPick.picked = false;
             FindObjectOfType<HookPick>().temp = null;
-            other.transform.DOScale(new Vector3(0f, 0f, 0f), 1f).OnComplete(()=>
+            other.transform.DOScale(Vector3.zero, 1f).OnComplete(()=>
             {
                 Destroy(other.gameObject);
             });

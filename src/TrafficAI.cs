@@ -7,7 +7,6 @@ using DG.Tweening;
 public class TrafficAI : MonoBehaviour
 {
     Vector3 finalSize = new Vector3(60f,60f,60f);
-    Vector3 zeroSize = new Vector3(0f, 0f, 0f);
     Transform[] vehicles;
     int total,current;
     float yAngle;
@@ -26,7 +25,7 @@ public class TrafficAI : MonoBehaviour
     {
         for(int i =0;i<total;i++)
         {
-            transform.GetChild(i).DOScale(zeroSize, 0.1f);
+            transform.GetChild(i).DOScale(Vector3.zero, 0.1f);
         }
     }
     void MoveVehicle()

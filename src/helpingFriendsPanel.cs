@@ -12,7 +12,7 @@ public class helpingFriendsPanel : MonoBehaviour {
         currentPos = transform.position;
 
         // Slides to the world origin over 5 s, waits 5 s, then returns in 1 s.
-        transform.DOMove(new Vector3(0f, 0f, 0f), 5.0f).OnComplete(() => StartCoroutine(goToPos()));
+        transform.DOMove(Vector3.zero, 5.0f).OnComplete(() => StartCoroutine(goToPos()));
     }
 
     IEnumerator goToPos()

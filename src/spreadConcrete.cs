@@ -9,7 +9,7 @@ public class spreadConcrete : MonoBehaviour {
     void ConcreteEffect()
     {
         // Shrinks to nothing over 1.5 s; p1 and p2 are switched off only when the shrink ends.
-        transform.DOScale(new Vector3(0f, 0f, 0f), 1.5f).OnComplete(() => {  p1.SetActive(false); p2.SetActive(false); Destroy(gameObject); });
+        transform.DOScale(Vector3.zero, 1.5f).OnComplete(() => {  p1.SetActive(false); p2.SetActive(false); Destroy(gameObject); });
     }
 
     void OnTriggerEnter(Collider other)
