@@ -108,7 +108,7 @@ public class CranController : MonoBehaviour {
             {
                 yAxis -= 0.01f;
                 // yAxis stays positive within its limits, so Abs leaves it unchanged.
-                var absValue = Mathf.Abs(0 - yAxis);
+                var absValue = Mathf.Abs(yAxis);
                 rope.transform.localScale = new Vector3(rope.transform.localScale.x, absValue, rope.transform.localScale.z);
             }
         }
@@ -121,7 +121,7 @@ public class CranController : MonoBehaviour {
             else
             {
                 yAxis += 0.01f;
-                var absValue = Mathf.Abs(0 - yAxis);
+                var absValue = Mathf.Abs(yAxis);
                 rope.transform.localScale = new Vector3(rope.transform.localScale.x, absValue, rope.transform.localScale.z);
                 
             }
