@@ -54,7 +54,7 @@ namespace UnityEngine
         // A force over one fixed step of 0.02 s changes the velocity by force / mass * 0.02.
         public void AddForce(Vector3 force)
         {
-            velocity = velocity + force * (0.02f / mass);
+            velocity = velocity + force * (EngineHost.frame / mass);
         }
     }
 
